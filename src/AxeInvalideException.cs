@@ -1,0 +1,9 @@
+using System;
+
+/// <summary>
+/// Exception lancée lorsque l'axe n'est pas X, Y ou Z.
+/// </summary>
+public class AxeInvalideException : ApplicationException
+{
+    public string Message = "L'axe doit être X, Y ou Z.";
+}

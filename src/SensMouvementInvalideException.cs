@@ -1,0 +1,9 @@
+using System;
+
+/// <summary>
+/// Exception lancée lorsque le sens du mouvement est invalide (autre que l'Horaire ou l'Antihoraire.
+/// </summary>
+public class SensMouvementInvalideException : ApplicationException
+{
+    public string Message = "Le sens du mouvement doit être horaire ou antihoraire.";
+}
