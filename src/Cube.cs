@@ -62,10 +62,10 @@ public class Cube
 					if (nbExtremes == 3)
 					{
 						// Index 0 on an axis gets the first colour of that axis's pair and the
-						// last index gets the second, e.g. X = 0 is Droite and X = last is Gauche.
-						Couleur couleur1 = (i == 0) ? Couleur.Droite : Couleur.Gauche;
-						Couleur couleur2 = (j == 0) ? Couleur.Dessous : Couleur.Dessus;
-						Couleur couleur3 = (k == 0) ? Couleur.Arriere : Couleur.Avant;
+						// last index gets the second, e.g. X = 0 is Rouge and X = last is Orange.
+						Couleur couleur1 = (i == 0) ? Couleur.Rouge : Couleur.Orange;
+						Couleur couleur2 = (j == 0) ? Couleur.Blanc : Couleur.Jaune;
+						Couleur couleur3 = (k == 0) ? Couleur.Bleu : Couleur.Vert;
 						
 						pieces[i, j, k] = new Coin(couleur1, couleur2, couleur3);
 					}	
@@ -78,18 +78,18 @@ public class Cube
 						// so only the other two axes give colours.
 						if (!Utilites.EstUnExtreme(i, pieces.GetLength(0)))
 						{
-							couleur1 = (j == 0) ? Couleur.Dessous : Couleur.Dessus;
-							couleur2 = (k == 0) ? Couleur.Arriere : Couleur.Avant;
+							couleur1 = (j == 0) ? Couleur.Blanc : Couleur.Jaune;
+							couleur2 = (k == 0) ? Couleur.Bleu : Couleur.Vert;
 						}
 						else if (!Utilites.EstUnExtreme(j, pieces.GetLength(1)))
 						{
-							couleur1 = (i == 0) ? Couleur.Droite : Couleur.Gauche;
-							couleur2 = (k == 0) ? Couleur.Arriere : Couleur.Avant;
+							couleur1 = (i == 0) ? Couleur.Rouge : Couleur.Orange;
+							couleur2 = (k == 0) ? Couleur.Bleu : Couleur.Vert;
 						}
 						else
 						{
-							couleur1 = (i == 0) ? Couleur.Droite : Couleur.Gauche;
-							couleur2 = (j == 0) ? Couleur.Dessous : Couleur.Dessus;
+							couleur1 = (i == 0) ? Couleur.Rouge : Couleur.Orange;
+							couleur2 = (j == 0) ? Couleur.Blanc : Couleur.Jaune;
 						}
 						
 						pieces[i, j, k] = new Arete(couleur1, couleur2);
@@ -99,11 +99,11 @@ public class Cube
 						Couleur couleur1;
 						
 						if (Utilites.EstUnExtreme(i, pieces.GetLength(0)))
-							couleur1 = (i == 0) ? Couleur.Droite : Couleur.Gauche;
+							couleur1 = (i == 0) ? Couleur.Rouge : Couleur.Orange;
 						else if (Utilites.EstUnExtreme(j, pieces.GetLength(1)))
-							couleur1 = (j == 0) ? Couleur.Dessous : Couleur.Dessus;
+							couleur1 = (j == 0) ? Couleur.Blanc : Couleur.Jaune;
 						else
-							couleur1 = (k == 0) ? Couleur.Arriere : Couleur.Avant;
+							couleur1 = (k == 0) ? Couleur.Bleu : Couleur.Vert;
 						
 						pieces[i, j, k] = new Centre(couleur1);
 					}
@@ -572,15 +572,15 @@ public class Cube
 	/// <returns>Les indices de la nouvelle position correspondant aux trois axes majeurs, soit {nouvelleX, nouvelleY, nouvelleZ}.</returns>
 	private int[] TrouverNouvellePosition (int x, int y, int z, int[] posInitial, SensMouvement sensMouvement)
 	{
-		// Applies one counter-clockwise quarter turn; Horaire repeats it 3 times, which equals one
+		// Applies one quarter turn for Horaire; AntiHoraire repeats it 3 times, which equals one
 		// quarter turn the other way.
 		int nouvelleX = posInitial[0];
 		int nouvelleY = posInitial[1];
 		int nouvelleZ = posInitial[2];
 
-		//Antihoraire = 0; un mouvement de plus.
-		//Horaire = 1; trois mouvements de plus.
-		int nbMouvements = (sensMouvement == SensMouvement.Antihoraire) ? 1 : 3;
+		//Horaire = 0; un mouvement de plus.
+		//AntiHoraire = 1; trois mouvements de plus.
+		int nbMouvements = (sensMouvement == SensMouvement.Horaire) ? 1 : 3;
 
 		for (int i = 0; i < nbMouvements; i++)
 		{
