@@ -66,8 +66,13 @@ public class ModeleTests
     [InlineData(3)]
     public void EstSolvable_VraiPourUnCubeMelangeSansLeModifier(int taille)
     {
-        Cube cube = new Cube(taille);
-        cube.Melanger();
+        // Un 2x2 mélangé revient parfois à un cube résolu (environ une fois sur 3000).
+        Cube cube;
+        do
+        {
+            cube = new Cube(taille);
+            cube.Melanger();
+        } while (cube.EstResolu);
         int nbMouvements = cube.NbMouvementsExecutes;
 
         Assert.True(cube.EstSolvable);

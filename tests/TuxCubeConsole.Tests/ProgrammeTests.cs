@@ -60,9 +60,10 @@ public class ProgrammeTests
     [InlineData("2")]
     [InlineData("3")]
     [InlineData("4")]
-    public void Resoudre_ResoutUnCubeMelange(string taille)
+    public void Resoudre_ResoutUnCubeTourne(string taille)
     {
-        string sortie = Executer(taille, "1", "n", "2", "y", "7", "11");
+        // Des tours fixes plutôt qu'un mélange : un 2x2 mélangé revient parfois à un cube résolu.
+        string sortie = Executer(taille, "3", "0", "0", "0", "3", "1", "0", "1", "3", "2", "1", "0", "2", "y", "7", "11");
 
         Assert.Matches(@"1\.\tAxe : [XYZ] \| \d+ \| (Horaire|AntiHoraire)\n", sortie);
         Assert.Contains("Cube résolu.", sortie);
