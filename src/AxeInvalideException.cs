@@ -5,5 +5,5 @@ using System;
 /// </summary>
 public class AxeInvalideException : ApplicationException
 {
-    public string Message = "L'axe doit être X, Y ou Z.";
+    public override string Message { get; } = "L'axe doit être X, Y ou Z.";
 }

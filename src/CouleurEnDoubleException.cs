@@ -8,5 +8,5 @@ public class CouleurEnDoubleException : ApplicationException
     /// <summary>
     /// ReorganiserFacettes throws this when a colour slot cannot be filled.
     /// </summary>
-    public string Message = "La piece possede une couleur en double.";
+    public override string Message { get; } = "La piece possede une couleur en double.";
 }

@@ -6,8 +6,7 @@ using System;
 public class CouleurInvalideException : ApplicationException
 {
     /// <summary>
-    /// Text for this exception, kept in a field declared here rather than in the inherited Message
-    /// property.
+    /// Text for this exception; it overrides the inherited Message property.
     /// </summary>
-    public string Message = "La couleur est invalide.";
+    public override string Message { get; } = "La couleur est invalide.";
 }

@@ -8,5 +8,5 @@ public class NombreFacettesInvalide : ApplicationException
     /// <summary>
     /// The expected count comes from Piece.NbFaces.
     /// </summary>
-    public string Message = String.Format("Le nombre de facettes de la pièce n'est pas égal à {0}", Piece.NbFaces);
+    public override string Message { get; } = String.Format("Le nombre de facettes de la pièce n'est pas égal à {0}", Piece.NbFaces);
 }

@@ -8,5 +8,5 @@ public class PieceIntrouvableException : ApplicationException
     /// <summary>
     /// Text for this exception. TrouverPiece throws it when no piece has the same colours.
     /// </summary>
-    public string Message = "La pièce n'est pas dans le cube.";
+    public override string Message { get; } = "La pièce n'est pas dans le cube.";
 }

@@ -9,5 +9,5 @@ public class SauvegardeInexistanteException : ApplicationException
     /// <summary>
     /// ChargerCube throws this when the file for the given name does not exist.
     /// </summary>
-    public string Message = "Le fichier de sauvegarde n'existe pas.";
+    public override string Message { get; } = "Le fichier de sauvegarde n'existe pas.";
 }

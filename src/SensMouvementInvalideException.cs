@@ -5,5 +5,5 @@ using System;
 /// </summary>
 public class SensMouvementInvalideException : ApplicationException
 {
-    public string Message = "Le sens du mouvement doit être horaire ou antihoraire.";
+    public override string Message { get; } = "Le sens du mouvement doit être horaire ou antihoraire.";
 }

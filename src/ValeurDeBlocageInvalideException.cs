@@ -7,5 +7,5 @@ using System;
 /// </summary>
 public class ValeurDeBlocageInvalideException : ApplicationException
 {
-    public string Message = "La valeur de blocage ne se situe pas dans les limites permises par le cube.";
+    public override string Message { get; } = "La valeur de blocage ne se situe pas dans les limites permises par le cube.";
 }

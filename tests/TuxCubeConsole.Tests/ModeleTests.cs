@@ -99,7 +99,8 @@ public class ModeleTests
     [Fact]
     public void Cube_RefuseLesTaillesSousDeux()
     {
-        Assert.Throws<TaillesTropPetitesException>(() => new Cube(1));
+        Exception erreur = Assert.Throws<TaillesTropPetitesException>(() => new Cube(1));
+        Assert.Equal("Les dimensions de la matrice de pièces ne sont pas toutes supérieures ou égales à 2.", erreur.Message);
         Assert.Throws<TaillesTropPetitesException>(() => new Cube(3, 1, 3));
     }
 
@@ -108,7 +109,8 @@ public class ModeleTests
     {
         Cube cube = new Cube(3);
 
-        Assert.Throws<ValeurDeBlocageInvalideException>(() => cube.ExecuterMouvement(new Mouvement(Axe.X, 3, SensMouvement.Horaire)));
+        Exception erreur = Assert.Throws<ValeurDeBlocageInvalideException>(() => cube.ExecuterMouvement(new Mouvement(Axe.X, 3, SensMouvement.Horaire)));
+        Assert.Equal("La valeur de blocage ne se situe pas dans les limites permises par le cube.", erreur.Message);
         Assert.Throws<ValeurDeBlocageInvalideException>(() => cube.ExecuterMouvement(new Mouvement(Axe.Z, -1, SensMouvement.Horaire)));
         Assert.Equal(0, cube.NbMouvementsExecutes);
     }
@@ -123,6 +125,7 @@ public class ModeleTests
     [Fact]
     public void Charger_UneSauvegardeAbsenteLanceUneException()
     {
-        Assert.Throws<SauvegardeInexistanteException>(() => Cube.Charger(AppDomain.CurrentDomain.BaseDirectory, "jamaisSauvegardee"));
+        Exception erreur = Assert.Throws<SauvegardeInexistanteException>(() => Cube.Charger(AppDomain.CurrentDomain.BaseDirectory, "jamaisSauvegardee"));
+        Assert.Equal("Le fichier de sauvegarde n'existe pas.", erreur.Message);
     }
 }
