@@ -67,7 +67,7 @@ public static class SystemeSauvegarde
 
         BinaryFormatter serializeur = new BinaryFormatter();
         // FileMode.Create replaces a save with the same name.
-        FileStream fichierSauvegarde = new FileStream(ObtenirCheminSauvegarde(debutPath, nomSauvegarde),
+        using FileStream fichierSauvegarde = new FileStream(ObtenirCheminSauvegarde(debutPath, nomSauvegarde),
                                                       FileMode.Create);
 
         CubeData cubeData = new CubeData(cube);
@@ -93,7 +93,7 @@ public static class SystemeSauvegarde
         BinaryFormatter serializeur = new BinaryFormatter();
         // Type filtering must be set before Deserialize runs.
         serializeur.Binder = new LieurTypesSauvegarde();
-        FileStream fichierSauvegarde = new FileStream(cheminSauvegarde, 
+        using FileStream fichierSauvegarde = new FileStream(cheminSauvegarde, 
                                                       FileMode.Open);
 
         // The as cast gives null when the file holds another allowed type.

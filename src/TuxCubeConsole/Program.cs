@@ -404,7 +404,7 @@ namespace TuxCubeConsole
             // is the name plus ".cube".
             cube.Sauvegarder(AppDomain.CurrentDomain.BaseDirectory, nom);
 
-            return string.Format("Cube sauvegardé dans " + nom + ".cube.\n");
+            return string.Format("Cube sauvegardé dans {0}.cube.\n", nom);
         }
 
         /// <summary>
@@ -420,11 +420,11 @@ namespace TuxCubeConsole
                 // The static cube is replaced only when loading succeeds; a missing save leaves
                 // the current cube unchanged.
                 cube = Cube.Charger(AppDomain.CurrentDomain.BaseDirectory, nom);
-                return string.Format("Sauvegarde " + nom + ".cube chargée.\n");
+                return string.Format("Sauvegarde {0}.cube chargée.\n", nom);
             }
             catch (SauvegardeInexistanteException)
             {
-                return string.Format("Sauvegarde " + nom + ".cube inexistante. Le cube n'est pas chargé.\n");
+                return string.Format("Sauvegarde {0}.cube inexistante. Le cube n'est pas chargé.\n", nom);
             }
         }
 

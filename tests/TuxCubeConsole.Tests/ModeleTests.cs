@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Runtime.Serialization;
 using Xunit;
 
 /// <summary>
@@ -127,5 +129,18 @@ public class ModeleTests
     {
         Exception erreur = Assert.Throws<SauvegardeInexistanteException>(() => Cube.Charger(AppDomain.CurrentDomain.BaseDirectory, "jamaisSauvegardee"));
         Assert.Equal("Le fichier de sauvegarde n'existe pas.", erreur.Message);
+    }
+
+    [Fact]
+    public void Charger_UneSauvegardeCorrompueNeGardePasLeFichierOuvert()
+    {
+        string dossier = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sauvegardes");
+        Directory.CreateDirectory(dossier);
+        string chemin = Path.Combine(dossier, "corrompue.cube");
+        File.WriteAllText(chemin, "pas un cube");
+
+        Assert.Throws<SerializationException>(() => Cube.Charger(AppDomain.CurrentDomain.BaseDirectory, "corrompue"));
+        // Le fichier a été refermé : il s'ouvre sans partage.
+        new FileStream(chemin, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
     }
 }

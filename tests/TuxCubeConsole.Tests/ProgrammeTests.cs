@@ -114,12 +114,12 @@ public class ProgrammeTests
     [Fact]
     public void SauvegarderEtCharger_RetrouventLeCubeEtSesMouvements()
     {
-        string sortie = Executer("3", "3", "0", "2", "1", "9", "essaiTests", "0", "2",
-                                 "10", "essaiTests", "10", "inexistante", "6", "7", "11");
+        string sortie = Executer("3", "3", "0", "2", "1", "9", "essai{Tests}", "0", "2",
+                                 "10", "essai{Tests}", "10", "{inexistante}", "6", "7", "11");
 
-        Assert.Contains("Cube sauvegardé dans essaiTests.cube.", sortie);
-        Assert.Contains("Sauvegarde essaiTests.cube chargée.", sortie);
-        Assert.Contains("Sauvegarde inexistante.cube inexistante. Le cube n'est pas chargé.", sortie);
+        Assert.Contains("Cube sauvegardé dans essai{Tests}.cube.", sortie);
+        Assert.Contains("Sauvegarde essai{Tests}.cube chargée.", sortie);
+        Assert.Contains("Sauvegarde {inexistante}.cube inexistante. Le cube n'est pas chargé.", sortie);
         Assert.Contains("1.\tAxe : X | 2 | AntiHoraire\n", sortie);
         Assert.Contains("Le cube n'est pas résolu.", sortie);
     }
