@@ -137,8 +137,8 @@ public static class Solutionnaire2x2
             ExecuterMouvement(cube, new Mouvement(Axe.Y, 1, SensMouvement.Horaire));
             ExecuterMouvement(cube, mouvement.Inverse);
 
-            // The top turn does not keep X and Z, so only Y is known here and
-            // PlacerCoinBlancDepuisY1 lines the corner up from the cube again.
+            // The side turn, the top turn and the side turn back leave the corner straight above
+            // where it was: X and Z still hold and only Y changes.
             pos[(int)Axe.Y] = 1;
             PlacerCoinBlancDepuisY1(cube, pos, posFinale);
         }
