@@ -15,18 +15,18 @@ public class Arete : Piece
 
 		for (int i = 0; i < facettes.Length; i++)
 		{
-			Couleur couleurDONTCARE = Couleur.Rien;
+			Couleur couleur = Couleur.Rien;
 
-			for (int j = 0; j < couleurs.Length && couleurDONTCARE == Couleur.Rien; j++)
+			for (int j = 0; j < couleurs.Length && couleur == Couleur.Rien; j++)
 			{
 				// Facette i is coloured only if i equals one of the two colours; otherwise it gets
 				// 6 (uncoloured). This keeps facette index equal to colour value.
 				int estColore = (i == (int)couleurs[j]) ? (int)couleurs[j] : 6;
-				couleurDONTCARE = (Couleur)estColore;
+				couleur = (Couleur)estColore;
 			}
 			
 			// Each facette starts on axis i / 2, so indices 0-1 are X, 2-3 are Y and 4-5 are Z.
-			facettes[i] = new Facette(couleurDONTCARE, (Axe)(i / 2));
+			facettes[i] = new Facette(couleur, (Axe)(i / 2));
 		}
 		
 		Facettes = facettes;

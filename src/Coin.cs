@@ -16,18 +16,18 @@ public class Coin : Piece
 
 		for (int i = 0; i < facettes.Length; i++)
 		{
-			Couleur couleurDONTCARE = Couleur.Rien;
+			Couleur couleur = Couleur.Rien;
 
-			for (int j = 0; j < couleurs.Length && couleurDONTCARE == Couleur.Rien; j++)
+			for (int j = 0; j < couleurs.Length && couleur == Couleur.Rien; j++)
 			{
 				// Facette i gets colour i if it is one of the three colours, otherwise 6. The
 				// inner loop stops at the first match.
 				int estColore = (i == (int)couleurs[j]) ? (int)couleurs[j] : 6;
-				couleurDONTCARE = (Couleur)estColore;
+				couleur = (Couleur)estColore;
 			}
 
 			// Starting axis is i / 2, so the two facettes of a colour pair share an axis.
-			facettes[i] = new Facette(couleurDONTCARE, (Axe)(i / 2));
+			facettes[i] = new Facette(couleur, (Axe)(i / 2));
 		}
 
 		Facettes = facettes;

@@ -205,33 +205,33 @@ public static class Solutionnaire2x2
         }
 
         // on obtient la position des coins à permuter
-        List<int[]> treizeCoins = new List<int[]>();
-        if (!coinBleuOrangeJaune.EstBienPlacee(cube, false)) treizeCoins.Add(cube.TrouverPiece(coinBleuOrangeJaune));
-        if (!coinVertOrangeJaune.EstBienPlacee(cube, false)) treizeCoins.Add(cube.TrouverPiece(coinVertOrangeJaune));
-        if (!coinVertRougeJaune.EstBienPlacee(cube, false)) treizeCoins.Add(cube.TrouverPiece(coinVertRougeJaune));
+        List<int[]> coinsMalPlaces = new List<int[]>();
+        if (!coinBleuOrangeJaune.EstBienPlacee(cube, false)) coinsMalPlaces.Add(cube.TrouverPiece(coinBleuOrangeJaune));
+        if (!coinVertOrangeJaune.EstBienPlacee(cube, false)) coinsMalPlaces.Add(cube.TrouverPiece(coinVertOrangeJaune));
+        if (!coinVertRougeJaune.EstBienPlacee(cube, false)) coinsMalPlaces.Add(cube.TrouverPiece(coinVertRougeJaune));
 
         // Three misplaced corners form a 3-cycle; repeating the cycle converges and the move cap
         // stops it if it does not.
-        if (treizeCoins.Count == 3)
+        if (coinsMalPlaces.Count == 3)
         {
             // permuter les coins mal placés
-            while (treizeCoins.Count != 0)
+            while (coinsMalPlaces.Count != 0)
             {
                 Algorithmes.PermuterTroisCoins(cube, posTriangle);
-                treizeCoins.Clear();
+                coinsMalPlaces.Clear();
 
-                if (!coinBleuOrangeJaune.EstBienPlacee(cube, false)) treizeCoins.Add(cube.TrouverPiece(coinBleuOrangeJaune));
-                if (!coinVertOrangeJaune.EstBienPlacee(cube, false)) treizeCoins.Add(cube.TrouverPiece(coinVertOrangeJaune));
-                if (!coinVertRougeJaune.EstBienPlacee(cube, false)) treizeCoins.Add(cube.TrouverPiece(coinVertRougeJaune));
+                if (!coinBleuOrangeJaune.EstBienPlacee(cube, false)) coinsMalPlaces.Add(cube.TrouverPiece(coinBleuOrangeJaune));
+                if (!coinVertOrangeJaune.EstBienPlacee(cube, false)) coinsMalPlaces.Add(cube.TrouverPiece(coinVertOrangeJaune));
+                if (!coinVertRougeJaune.EstBienPlacee(cube, false)) coinsMalPlaces.Add(cube.TrouverPiece(coinVertRougeJaune));
             }
             return;
         }
-        else if (treizeCoins.Count == 2)
+        else if (coinsMalPlaces.Count == 2)
         {
             // The two corners differ in both X and Z, so they are diagonal and need the dedicated
             // swap.
-            if (treizeCoins[0][(int)Axe.X] != treizeCoins[1][(int)Axe.X]
-                && treizeCoins[0][(int)Axe.Z] != treizeCoins[1][(int)Axe.Z])
+            if (coinsMalPlaces[0][(int)Axe.X] != coinsMalPlaces[1][(int)Axe.X]
+                && coinsMalPlaces[0][(int)Axe.Z] != coinsMalPlaces[1][(int)Axe.Z])
             {
                 Algorithmes.PermuterDeuxCoinsOpposes(cube);
                 return;
@@ -239,8 +239,8 @@ public static class Solutionnaire2x2
             else
             {
                 ExecuterMouvement(cube, new Mouvement(Axe.Y, 1, SensMouvement.AntiHoraire));
-                Axe axeAIntervertir = (treizeCoins[0][(int)Axe.X] == treizeCoins[1][(int)Axe.X]) ? Axe.X : Axe.Z;
-                int tranche = treizeCoins[0][(int)axeAIntervertir];
+                Axe axeAIntervertir = (coinsMalPlaces[0][(int)Axe.X] == coinsMalPlaces[1][(int)Axe.X]) ? Axe.X : Axe.Z;
+                int tranche = coinsMalPlaces[0][(int)axeAIntervertir];
                 // Example: if both corners share X = 1, axeAIntervertir is X, so the slice is 1; Z
                 // becomes 1 when X / 2 equals 1, else 0.
                 int[] pos = { tranche, 1, (int)axeAIntervertir / 2 == tranche ? 1 : 0 };
@@ -249,7 +249,7 @@ public static class Solutionnaire2x2
                 return;
             }
         }
-        else if (treizeCoins.Count == 1) // ce cas est impossible
+        else if (coinsMalPlaces.Count == 1) // ce cas est impossible
         {
             throw new CubeImpossibleAResoudreException(messageImpossibleAResoudre);
         }

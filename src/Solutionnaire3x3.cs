@@ -236,11 +236,11 @@ public static class Solutionnaire3x3
             SensMouvement sens = (SensMouvement)(pos[0] / 2);
             // This Y0 turn carries the blue edge to Z 0 by itself. Turning pos[2] times gives zero
             // turns at Z 0 and two turns at Z 2, and pos[0] / 2 picks the direction.
-            Mouvement tourYY = new Mouvement(Axe.Y, 0, sens);
+            Mouvement tourY = new Mouvement(Axe.Y, 0, sens);
 
             // Exécuter le tour (posZ) nombreux de fois
             for (int i = 0; i < pos[2]; ++i)
-                ExecuterMouvement(cube, tourYY);
+                ExecuterMouvement(cube, tourY);
             return;
         }
 
@@ -740,10 +740,10 @@ public static class Solutionnaire3x3
                 int posAxeMouvement = fileAPermuter[0][(int)axe];
                 // For example, if the axis is X and posAxeMouvement is 0, the corner kept still is
                 // {0, 2, 2}.
-                int[] posPIIPermuterEnRotation = { posAxeMouvement, 2, (int)axe == posAxeMouvement ? 2 : 0 };
+                int[] posPieceIntacte = { posAxeMouvement, 2, (int)axe == posAxeMouvement ? 2 : 0 };
 
                 // This three-corner cycle is built on the position just computed, not on posA.
-                Algorithmes.PermuterTroisCoins(cube, posPIIPermuterEnRotation);
+                Algorithmes.PermuterTroisCoins(cube, posPieceIntacte);
             }
         }
         // S'il ne reste qu'une pièce le cube ne peut pas être résolut correctement

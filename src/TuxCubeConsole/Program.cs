@@ -363,12 +363,12 @@ namespace TuxCubeConsole
 
             for (int i = 0; i < nbTests; i++)
             {
-                Cube auCube = new Cube(tailleTest);
-                auCube.Melanger();
+                Cube cubeTest = new Cube(tailleTest);
+                cubeTest.Melanger();
                 // The scramble length is subtracted so each sample counts only the solving turns.
-                nbBase = auCube.NbMouvementsExecutes;
-                auCube.Resoudre(true, true);
-                nbMouvementsActuel = auCube.NbMouvementsExecutes - nbBase;
+                nbBase = cubeTest.NbMouvementsExecutes;
+                cubeTest.Resoudre(true, true);
+                nbMouvementsActuel = cubeTest.NbMouvementsExecutes - nbBase;
 
                 // The first sample seeds both min and max, so starting them at 0 cannot skew the
                 // minimum.
