@@ -11,7 +11,7 @@ public class Arete : Piece
 	public Arete(Couleur couleur1, Couleur couleur2)
 	{
 		Couleur[] couleurs = { couleur1, couleur2 };
-		Facette[] facettes = new Facette[6];
+		Facette[] facettes = new Facette[Piece.NbFaces];
 
 		for (int i = 0; i < facettes.Length; i++)
 		{
@@ -20,9 +20,8 @@ public class Arete : Piece
 			for (int j = 0; j < couleurs.Length && couleur == Couleur.Rien; j++)
 			{
 				// Facette i is coloured only if i equals one of the two colours; otherwise it gets
-				// 6 (uncoloured). This keeps facette index equal to colour value.
-				int estColore = (i == (int)couleurs[j]) ? (int)couleurs[j] : 6;
-				couleur = (Couleur)estColore;
+				// Rien (uncoloured). This keeps facette index equal to colour value.
+				couleur = (i == (int)couleurs[j]) ? couleurs[j] : Couleur.Rien;
 			}
 			
 			// Each facette starts on axis i / 2, so indices 0-1 are X, 2-3 are Y and 4-5 are Z.
@@ -38,7 +37,7 @@ public class Arete : Piece
 	/// <param name="areteOriginal">Arrête d'origine.</param>
 	public Arete(Arete areteOriginal)
 	{
-		Facette[] facettes = new Facette[6];
+		Facette[] facettes = new Facette[Piece.NbFaces];
 		for (int i = 0; i < facettes.Length; i++)
 		{
 			// The indexer returns the live facettes, so the new array holds the same Facette

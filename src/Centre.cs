@@ -9,13 +9,12 @@ public class Centre : Piece
 	/// <param name="couleur1">La couleur de la pièce.</param>
 	public Centre(Couleur couleur1)
 	{
-		Facette[] facettes = new Facette[6];
+		Facette[] facettes = new Facette[Piece.NbFaces];
 		for (int i = 0; i < facettes.Length; i++)
 		{
-			// Only the facette whose index equals the colour is coloured; the other five get 6
+			// Only the facette whose index equals the colour is coloured; the other five get Rien
 			// (uncoloured).
-			int estColore = (i == (int)couleur1) ? (int)couleur1 : 6;
-			Couleur couleur = (Couleur)estColore;
+			Couleur couleur = (i == (int)couleur1) ? couleur1 : Couleur.Rien;
 			// Starting axis is i / 2, with the same layout as the other pieces.
 			facettes[i] = new Facette(couleur, (Axe)(i / 2));
 		}
@@ -29,7 +28,7 @@ public class Centre : Piece
 	/// <param name="centreOriginal">Pièce original à copier.</param>
 	public Centre(Centre centreOriginal)
 	{
-		Facette[] facettes = new Facette[6];
+		Facette[] facettes = new Facette[Piece.NbFaces];
 		for (int i = 0; i < facettes.Length; i++)
 		{
 			// The new array holds the same Facette objects as the original, since the indexer

@@ -12,7 +12,7 @@ public class Coin : Piece
 	public Coin(Couleur couleur1, Couleur couleur2, Couleur couleur3)
 	{
 		Couleur[] couleurs = { couleur1, couleur2, couleur3 };
-		Facette[] facettes = new Facette[6];
+		Facette[] facettes = new Facette[Piece.NbFaces];
 
 		for (int i = 0; i < facettes.Length; i++)
 		{
@@ -20,10 +20,9 @@ public class Coin : Piece
 
 			for (int j = 0; j < couleurs.Length && couleur == Couleur.Rien; j++)
 			{
-				// Facette i gets colour i if it is one of the three colours, otherwise 6. The
+				// Facette i gets colour i if it is one of the three colours, otherwise Rien. The
 				// inner loop stops at the first match.
-				int estColore = (i == (int)couleurs[j]) ? (int)couleurs[j] : 6;
-				couleur = (Couleur)estColore;
+				couleur = (i == (int)couleurs[j]) ? couleurs[j] : Couleur.Rien;
 			}
 
 			// Starting axis is i / 2, so the two facettes of a colour pair share an axis.
@@ -39,7 +38,7 @@ public class Coin : Piece
 	/// <param name="coinOriginal">Le coin original à copier.</param>
 	public Coin(Coin coinOriginal)
 	{
-		Facette[] facettes = new Facette[6];
+		Facette[] facettes = new Facette[Piece.NbFaces];
 		for (int i = 0; i < facettes.Length; i++)
 		{
 			// The indexer returns live facettes, so the copy shares Facette objects with the

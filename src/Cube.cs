@@ -351,7 +351,7 @@ public class Cube
 			bool enveloppeEstUniforme = true;
 			
 			// Stops at the first face that is not uniform.
-			for (int i = 0; (i < 6) && enveloppeEstUniforme; i++)
+			for (int i = 0; (i < Cube.NbFaces) && enveloppeEstUniforme; i++)
 			{
 				enveloppeEstUniforme = faces[i].EstResolue;
 			}
@@ -375,7 +375,7 @@ public class Cube
 				// Runs the solver on a copy so this cube and its history are untouched. For sizes
 				// other than 2 or 3 the copy has no history, so nothing runs and the result is
 				// true.
-				this.Clone.Resoudre((this.Taille(0) == 2 || this.Taille(0) == 3), false);
+				this.Clone.Resoudre((this.Taille(Axe.X) == 2 || this.Taille(Axe.X) == 3), false);
 			}
 			catch (PieceIntrouvableException)
 			{
@@ -607,7 +607,7 @@ public class Cube
 	/// <param name="cube">Copie du cube original.</param>
 	private void OrienterPiece(int[] pos, Axe axeRotation, Piece[, ,] cube)
 	{
-		for (int i = 0; i < 6; i++)
+		for (int i = 0; i < Piece.NbFaces; i++)
 		{
 			int valeurAxe = (int)cube[pos[0], pos[1], pos[2]][i].Axe;
 			// Swaps the two axes other than the rotation axis. For rotation X: Y (1) gives
@@ -666,9 +666,9 @@ public class Cube
 		int nombreMouvement = random.Next(Taille(Axe.X) * 6, Taille(Axe.X) * 7);
 		for (int i = 0; i < nombreMouvement; i++)
 		{
-			int axe = random.Next(3);
+			int axe = random.Next((int)Axe.NbAxes);
 			int valeurBlocage = random.Next(pieces.GetLength(axe));
-			int sens = random.Next(2);
+			int sens = random.Next((int)SensMouvement.NbSensMouvement);
 
 			Mouvement mouvement = new Mouvement((Axe)axe, valeurBlocage, (SensMouvement)sens);
 			// A move that would undo the previous one is rejected, and i-- retries, so exactly
@@ -708,11 +708,11 @@ public class Cube
                 }
             }
 
-            if (this.Taille(0) == 2)
+            if (this.Taille(Axe.X) == 2)
             {
                 Solutionnaire2x2.Resoudre(this, verifierSiResolu);
             }
-            else if (this.Taille(0) == 3)
+            else if (this.Taille(Axe.X) == 3)
             {
                 Solutionnaire3x3.Resoudre(this, verifierSiResolu);
             }

@@ -41,7 +41,7 @@ public class Face
 
 					p = cube[indiceX, indiceY, indiceZ];
 
-					for (int l = 0; l < 6; l++)
+					for (int l = 0; l < Piece.NbFaces; l++)
 					{
 						// Keeps only coloured facettes that face along this axis, so each sticker
 						// on the face is counted once.

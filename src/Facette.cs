@@ -15,8 +15,8 @@ public class Facette
 		get { return this.couleur; }
 		set
 		{
-			// Accepts values 0 to 6. The piece constructors cast 6 for an uncoloured facette.
-			if (!Utilites.EstEntreInclusif((int)value, 0, 6))
+			// Accepts Rouge to Rien. The piece constructors give Rien to an uncoloured facette.
+			if (!Utilites.EstEntreInclusif((int)value, 0, (int)Couleur.Rien))
 			{
 				throw new CouleurInvalideException();
 			}
@@ -35,7 +35,7 @@ public class Facette
 		set
 		{
 			// Only axes 0 to 2 (X, Y, Z) are allowed.
-			if (!Utilites.EstEntreInclusif((int)value, 0, 2))
+			if (!Utilites.EstEntreInclusif((int)value, 0, (int)Axe.Z))
 			{
 				throw new AxeInvalideException();
 			}

@@ -17,7 +17,7 @@ public class Mouvement
 		{
 			// Only axes 0 to 2 are allowed. The blocking value is not checked here; Cube checks it
 			// against its size.
-			if (!Utilites.EstEntreInclusif((int)value, 0, 2))
+			if (!Utilites.EstEntreInclusif((int)value, 0, (int)Axe.Z))
 			{
 				throw new AxeInvalideException();
 			}
@@ -42,7 +42,7 @@ public class Mouvement
 		get { return this.sensDuMouvement; }
 		set
 		{
-			if (!Utilites.EstEntreInclusif((int)value, 0, 1))
+			if (!Utilites.EstEntreInclusif((int)value, 0, (int)SensMouvement.AntiHoraire))
 			{
 				throw new SensMouvementInvalideException();
 			}
@@ -65,7 +65,7 @@ public class Mouvement
 	/// <value>Référence du nouvel objet. </value>
 	public Mouvement Inverse {
 	  // Flips the direction with (s + 1) % 2, 0 to 1 and 1 to 0. Axis and slice stay the same.
-	  get { return new Mouvement(this.AxeABloquer, this.ValeurDeBlocage, (SensMouvement)(((int)this.SensDuMouvement + 1) % 2)); }
+	  get { return new Mouvement(this.AxeABloquer, this.ValeurDeBlocage, (SensMouvement)(((int)this.SensDuMouvement + 1) % (int)SensMouvement.NbSensMouvement)); }
 	}
 
 	/// <summary>

@@ -230,7 +230,7 @@ public static class Solutionnaire3x3
         }
 
         // Cas spécial, le blanc est en Z==0 et le bleu est en Z==0
-        else if (axe == Axe.Z && valAxe == 0 && cube[pos[0], pos[1], pos[2]][2].Axe == Axe.Y)
+        else if (axe == Axe.Z && valAxe == 0 && cube[pos[0], pos[1], pos[2]][(int)Couleur.Blanc].Axe == Axe.Y)
         {
             // Faire un tour spécial dans Y
             SensMouvement sens = (SensMouvement)(pos[0] / 2);
@@ -441,14 +441,14 @@ public static class Solutionnaire3x3
         }
 
         // Tester si la pièce est correctement orientée, si oui, passer a la suite
-        Axe axeOppose = cube[pos[0], pos[1], pos[2]][2].Axe;
+        Axe axeOppose = cube[pos[0], pos[1], pos[2]][(int)Couleur.Blanc].Axe;
 
         // With white facing Y at the top, no single three-move insert works, so the corner is
         // first turned so that white faces sideways.
         if (axeOppose == Axe.Y)
         {
             Algorithmes.ReorienterCoinSpecial(cube, pos);
-            axeOppose = cube[pos[0], pos[1], pos[2]][2].Axe;
+            axeOppose = cube[pos[0], pos[1], pos[2]][(int)Couleur.Blanc].Axe;
         }
 
         // Loguer les sens de mouvement nécessaires
@@ -618,7 +618,7 @@ public static class Solutionnaire3x3
         Couleur autreCouleur = Couleur.Rien;
         // Facettes are indexed by colour from 0 to 5. The one side not facing Y gives the edge's
         // middle colour.
-        for (int i = 0; i < 6; ++i)
+        for (int i = 0; i < Piece.NbFaces; ++i)
         {
             Facette f = cube[pos[0], pos[1], pos[2]][i];
 
@@ -638,7 +638,7 @@ public static class Solutionnaire3x3
         // Analyser quelle piece est en Y == 2
         Couleur pieceEnY2 = Couleur.Rien;
         // The loop stops at the first side facing Y, which is the colour on top.
-        for (int i = 0; i < 6 && pieceEnY2 == Couleur.Rien; ++i)
+        for (int i = 0; i < Piece.NbFaces && pieceEnY2 == Couleur.Rien; ++i)
         {
             Facette f = cube[pos[0], pos[1], pos[2]][i];
 

@@ -8,7 +8,7 @@ public class Vide : Piece
 	/// </summary>
 	public Vide()
 	{
-		Facette[] facettes = new Facette[6];
+		Facette[] facettes = new Facette[Piece.NbFaces];
 
 		for (int i = 0; i < facettes.Length; i++)
 		{
@@ -25,7 +25,7 @@ public class Vide : Piece
 	/// <param name="videOriginal">Le vide original à copier.</param>
 	public Vide(Vide videOriginal)
 	{
-		Facette[] facettes = new Facette[6];
+		Facette[] facettes = new Facette[Piece.NbFaces];
 
 		for (int i = 0; i < facettes.Length; i++)
 		{

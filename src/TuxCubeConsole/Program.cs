@@ -15,8 +15,8 @@ namespace TuxCubeConsole
         private enum OptionMenu
         {
             /// <summary>
-            /// Option values are the numbers the user types; LireOptionMenu accepts 0 to 11, so
-            /// adding or reordering members must keep that range and Traiter in step.
+            /// Option values are the numbers the user types; LireOptionMenu accepts 0 to Quitter, so
+            /// Quitter must stay last, and Traiter must follow any added or reordered member.
             /// </summary>
             CreerCube,
             Melanger,
@@ -125,7 +125,7 @@ namespace TuxCubeConsole
         private static Cube LireCube()
         {
             // Sizes are limited to 2 through 17; the same cube size is used on all three axes.
-            return new Cube(LireEntier("Taille du cube? ", 2, 17));
+            return new Cube(LireEntier("Taille du cube? ", Cube.TailleMinimale, 17));
         }
 
         /// <summary>
@@ -290,7 +290,7 @@ namespace TuxCubeConsole
             int valZ = LireEntier("Position Z de la pièce ", 0, cubeATester.Taille(Axe.Z) - 1);
 
             // Each piece exposes six faces, indexed 0 to 5.
-            for (int i = 0; i < 6; i++)
+            for (int i = 0; i < Piece.NbFaces; i++)
             {
                 // Faces coloured Rien are skipped, so only visible stickers are listed.
                 if (cubeATester[valX, valY, valZ][i].Couleur != Couleur.Rien)
@@ -484,8 +484,8 @@ namespace TuxCubeConsole
         /// <returns>L'option du menu choisie</returns>
         private static OptionMenu LireOptionMenu()
         {
-            // The upper bound 11 matches OptionMenu.Quitter and must change if options are added.
-            return (OptionMenu)LireEntier("Votre choix? ", 0, 11);
+            // Quitter is the last option, so it is the upper bound.
+            return (OptionMenu)LireEntier("Votre choix? ", 0, (int)OptionMenu.Quitter);
         }
 
         /// <summary>
