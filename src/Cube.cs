@@ -451,7 +451,7 @@ public class Cube
 		if (NbMouvementsExecutes > 0)
 		{
 			// Records the move being undone, then runs its inverse without clearing the redo list.
-			this.AjouterMouvementDefait((Mouvement) this[(this.NbMouvementsExecutes - 1)]);
+			this.AjouterMouvementDefait(this[this.NbMouvementsExecutes - 1]);
 			this.ExecuterMouvement(this[(this.NbMouvementsExecutes - 1)].Inverse, false);
 			
 			// Both the undone move and its inverse are at the end of the history. Removing the
@@ -595,8 +595,7 @@ public class Cube
 			nouvelleZ = tempZ;
 		}
 
-		int[] valRetour = {nouvelleX, nouvelleY, nouvelleZ};
-		return valRetour;
+		return new int[] {nouvelleX, nouvelleY, nouvelleZ};
 	}
 
 	/// <summary>
@@ -689,23 +688,11 @@ public class Cube
         if (avecAlgorithmes)
         {
             // Reordering happens on the live grid, so the cube's own pieces change.
-            Piece[, ,] pieces = this.pieces;
-
-            int upperBoundX = pieces.GetUpperBound(0);
-            int upperBoundY = pieces.GetUpperBound(1);
-            int upperBoundZ = pieces.GetUpperBound(2);
-
-            for (int i = pieces.GetLowerBound(0); i <= upperBoundX; i++)
+            foreach (Piece piece in this.pieces)
             {
-                for (int j = pieces.GetLowerBound(1); j <= upperBoundY; j++)
-                {
-                    for (int k = pieces.GetLowerBound(2); k <= upperBoundZ; k++)
-                    {
-                        // Puts the facette of colour c at index c. The EstBienOrientee overloads
-                        // that index by colour depend on this.
-                        pieces[i, j, k].ReorganiserFacettes();
-                    }
-                }
+                // Puts the facette of colour c at index c. The EstBienOrientee overloads
+                // that index by colour depend on this.
+                piece.ReorganiserFacettes();
             }
 
             if (this.Taille(Axe.X) == 2)

@@ -166,7 +166,7 @@ public static class Solutionnaire2x2
 
         // Worked example: with axeBlanc at 0 and X at 1, sensHoraire is |(0 - 1) / 2| = 0, because
         // integer division rounds toward zero.
-        int sensHoraire = System.Math.Abs(((int)axeBlanc - pos[(int)Axe.X]) / 2);
+        int sensHoraire = Math.Abs(((int)axeBlanc - pos[(int)Axe.X]) / 2);
         int sensAntiHoraire = (3 - pos[(int)Axe.X] - (int)axeBlanc / 2) / 2;
         SensMouvement sensMouvement = (SensMouvement)(pos[(int)Axe.Z] == 1 ? sensHoraire : sensAntiHoraire);
         SensMouvement sensMouvementInverse = (SensMouvement)(
@@ -505,7 +505,7 @@ public static class Solutionnaire2x2
         public static void ExecuterMouvement(Cube cube, Mouvement mouvement)
         {
             if (cube.NbMouvementsExecutes != 0 && mouvement.EstEgalA(cube[cube.NbMouvementsExecutes - 1].Inverse)
-                && PremierMouvementFait == true) cube.DefaireDernierMouvement();
+                && PremierMouvementFait) cube.DefaireDernierMouvement();
             else cube.ExecuterMouvement(mouvement, true);
 
             PremierMouvementFait = true;

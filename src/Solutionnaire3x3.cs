@@ -1007,7 +1007,7 @@ public static class Solutionnaire3x3
     private static void VerifierOrientationArete(Cube cube, Axe axe, int val, Couleur couleur, Axe axeCouleur)
     {
         // Si axe == X, la valeur est val. Si axe == Z la valeur est 1 (Y) 
-        int axeX = (((int)axe == 0) ? val : 1);
+        int axeX = ((axe == Axe.X) ? val : 1);
         // The side that is not axe takes 1, the middle of the edge.
         int axeZ = (axe == Axe.Z ? val : 1);
 
@@ -1370,7 +1370,7 @@ public static class Solutionnaire3x3
         public static void PermuterTroisAretes(Cube cube, Axe axe, int val)
         {
             // Stocker l'axe X ou Z en fonction axe
-            int axeX = (int)axe == 0 ? 2 : 0;
+            int axeX = axe == Axe.X ? 2 : 0;
 
             // Stocker le sens du roulement en Y = 2 si l'arête déja placée est "Bottom" ou non
             SensMouvement sens = ((int)axe == val ? SensMouvement.AntiHoraire : SensMouvement.Horaire);
@@ -1424,7 +1424,7 @@ public static class Solutionnaire3x3
             SensMouvement sens3 = (axe1 == axe2 || (int)axe1 + val1 != val2) ? SensMouvement.Horaire : SensMouvement.AntiHoraire;
 
             // Analyser l'axe Z ou X selon l'axe Roule
-            int axeXZ = (int)axe1 == 0 ? 2 : 0;
+            int axeXZ = axe1 == Axe.X ? 2 : 0;
 
             // Analyser la valeur positive ou non du sens du troisieme mouvement
             int sensMove = ((int)axe1 == val1) ? 0 : 2;
@@ -1506,7 +1506,7 @@ public static class Solutionnaire3x3
             // one recorded move, and PremierMouvementFait keeps moves made before this solve from
             // being cancelled.
             if (cube.NbMouvementsExecutes > 0 && mouvement.EstEgalA(cube[cube.NbMouvementsExecutes - 1].Inverse)
-                && PremierMouvementFait == true)
+                && PremierMouvementFait)
             {
                 cube.DefaireDernierMouvement();
             }

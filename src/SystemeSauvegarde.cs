@@ -47,7 +47,7 @@ public static class SystemeSauvegarde
     {
         // Produces debutPath + separator + "Sauvegardes" + separator. No separator is trimmed from
         // debutPath.
-        return debutPath + @Path.DirectorySeparatorChar + DossierSauvegardes + @Path.DirectorySeparatorChar;
+        return debutPath + Path.DirectorySeparatorChar + DossierSauvegardes + Path.DirectorySeparatorChar;
     }
 
     /// <summary>

@@ -165,7 +165,7 @@ namespace TuxCubeConsole
         {
             cube = LireCube();
 
-            return string.Format(string.Format("Cube {0}x{1}x{2} créé.\n", cube.Taille(Axe.X), cube.Taille(Axe.Y), cube.Taille(Axe.Z)));
+            return string.Format("Cube {0}x{1}x{2} créé.\n", cube.Taille(Axe.X), cube.Taille(Axe.Y), cube.Taille(Axe.Z));
         }
 
         /// <summary>
@@ -342,7 +342,7 @@ namespace TuxCubeConsole
         {
             string estOuPas = cube.EstResolu ? "est" : "n'est pas";
 
-            return string.Format("Le cube " + estOuPas + " résolu.\n");
+            return "Le cube " + estOuPas + " résolu.\n";
         }
 
         /// <summary>
@@ -386,10 +386,10 @@ namespace TuxCubeConsole
 
             // The average uses integer division and is truncated, e.g. 1005 total over 10 solves
             // shows 100; nbTests is at least 1, so there is no division by zero.
-            return string.Format(string.Format("Le programme résout le cube de taille {0} en:\n", tailleTest) +
-                                 string.Format("\t- {0} mouvements min;\n", nbMouvementsMin) +
-                                 string.Format("\t- {0} mouvements max;\n", nbMouvementsMax) +
-                                 string.Format("\t- {0} mouvements en moyenne.\n", nbMouvementsTotal / nbTests));
+            return string.Format("Le programme résout le cube de taille {0} en:\n", tailleTest) +
+                   string.Format("\t- {0} mouvements min;\n", nbMouvementsMin) +
+                   string.Format("\t- {0} mouvements max;\n", nbMouvementsMax) +
+                   string.Format("\t- {0} mouvements en moyenne.\n", nbMouvementsTotal / nbTests);
         }
 
         /// <summary>
@@ -536,7 +536,7 @@ namespace TuxCubeConsole
                 // Reached only by a value with no case above; Quitter is handled by the loop in
                 // Main and never reaches here.
                 default:
-                    message = string.Format(string.Format("Vous avez choisi {0}", choix));
+                    message = string.Format("Vous avez choisi {0}", choix);
                     break;
 
             }
