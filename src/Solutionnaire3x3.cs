@@ -1007,12 +1007,12 @@ public static class Solutionnaire3x3
     private static void VerifierOrientationArete(Cube cube, Axe axe, int val, Couleur couleur, Axe axeCouleur)
     {
         // Si axe == X, la valeur est val. Si axe == Z la valeur est 1 (Y) 
-        int axeX = ((axe == Axe.X) ? val : 1);
+        int posX = ((axe == Axe.X) ? val : 1);
         // The side that is not axe takes 1, the middle of the edge.
-        int axeZ = (axe == Axe.Z ? val : 1);
+        int posZ = (axe == Axe.Z ? val : 1);
 
         // Facettes are read by colour index, so this is the side of that colour.
-        if (cube[axeX, 0, axeZ][(int)couleur].Axe != axeCouleur)
+        if (cube[posX, 0, posZ][(int)couleur].Axe != axeCouleur)
             Algorithmes.ReorienterArete(cube, axe, val);
     }
 
@@ -1275,25 +1275,25 @@ public static class Solutionnaire3x3
         public static void PermuterTroisCoins(Cube cube, int[] posPieceIntacte)
         {
             // Instancier l'axe de roulement spécial, soit l'axe de la position de la pièce déja placée
-            int axeX = posPieceIntacte[0] == posPieceIntacte[2] ? 0 : 2;
+            int axeXZ = posPieceIntacte[0] == posPieceIntacte[2] ? 0 : 2;
 
             // Instancier la valeur de l'axe de roulement spécial, soit l'axe inverse de la pièce placée
-            int axeXVal = posPieceIntacte[2];
+            int axeXZVal = posPieceIntacte[2];
 
             // Rotation spéciale
-            int pos = axeXVal == 2 ? 0 : 2;
+            int pos = axeXZVal == 2 ? 0 : 2;
 
             // Sens en Y == 2 opposé de la pièce placée
             SensMouvement sensY = posPieceIntacte[0] == 2 ? SensMouvement.Horaire : SensMouvement.AntiHoraire;
 
             // Variable stockant la rotation spéciale a exécuter en X ou en Z
-            Mouvement tournage = new Mouvement((Axe)axeX, pos, sensY);
+            Mouvement tournage = new Mouvement((Axe)axeXZ, pos, sensY);
 
             // Variable stockant la rotation en Y == 2
             Mouvement tourY = new Mouvement(Axe.Y, 2, SensMouvement.Horaire);
 
             // Variable stoquant le mouvement pour faire revenir la rotation spéciale en X ou en Z
-            Mouvement tournageRetour = new Mouvement((Axe)axeX, axeXVal, sensY);
+            Mouvement tournageRetour = new Mouvement((Axe)axeXZ, axeXZVal, sensY);
 
             // L'algorithme se présente de la manière suivante
             ExecuterMouvement(cube, tournage);
@@ -1370,16 +1370,16 @@ public static class Solutionnaire3x3
         public static void PermuterTroisAretes(Cube cube, Axe axe, int val)
         {
             // Stocker l'axe X ou Z en fonction axe
-            int axeX = axe == Axe.X ? 2 : 0;
+            int axeXZ = axe == Axe.X ? 2 : 0;
 
             // Stocker le sens du roulement en Y = 2 si l'arête déja placée est "Bottom" ou non
             SensMouvement sens = ((int)axe == val ? SensMouvement.AntiHoraire : SensMouvement.Horaire);
 
-            // Roulement en axeX dans la position valAxeX
-            Mouvement roulement1 = new Mouvement((Axe)axeX, 0, (SensMouvement)(val / 2));
+            // Roulement en axeXZ dans la position 0
+            Mouvement roulement1 = new Mouvement((Axe)axeXZ, 0, (SensMouvement)(val / 2));
             // roulement1 and roulement2 turn both outer layers the same way, so together they move
             // the cube as a block along the middle.
-            Mouvement roulement2 = new Mouvement((Axe)axeX, 2, (SensMouvement)(val / 2));
+            Mouvement roulement2 = new Mouvement((Axe)axeXZ, 2, (SensMouvement)(val / 2));
 
             // Roulement dans l'axe inscrit et son inverse
             Mouvement roulementAxeInitial = new Mouvement(axe, val, sens);
